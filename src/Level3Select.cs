@@ -320,5 +320,13 @@ public class Level3Select : MonoBehaviour
 	{
 		if(PlayerPrefs.GetInt("Lvl17") == 1)
 			lvl3complete = true;
+		if(PlayerPrefs.GetInt("Lvl18") == 1)
+			lvl3Bcomplete = true;
+		if(PlayerPrefs.GetInt("Lvl19") == 1)
+			lvl3Ccomplete = true;
+		if(PlayerPrefs.GetInt("Lvl20") == 1)
+			lvl3Dcomplete = true;
+		if(PlayerPrefs.GetInt("Lvl21") == 1)
+			lvl3Ecomplete = true;
 	}
 }
