@@ -26,9 +26,7 @@ public class SmoothLookAt : MonoBehaviour
 
        
         
-        // The else branch also runs on a right tilt, so right and center are both slerped toward
-        // within one frame.
-        if (!(Input.acceleration.x > -0.05f) && Movement.startGame)
+        else if (!(Input.acceleration.x > -0.05f) && Movement.startGame)
         {
             target = left;
             if (target) 
