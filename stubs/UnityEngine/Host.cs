@@ -37,6 +37,8 @@ namespace UnityEngine
 
 		static int frame;
 
+		static double clock;
+
 		static Action trigger;
 
 		/// <summary>
@@ -74,7 +76,7 @@ namespace UnityEngine
 		{
 			frame++;
 			Time.deltaTime = deltaTime;
-			Time.time += deltaTime;
+			Time.time = (float)(clock += deltaTime);
 			foreach (MonoBehaviour b in Behaviours().Where(b => !b.started))
 			{
 				b.started = true;
