@@ -1,6 +1,6 @@
 // The start: does the host's part for the game's scripts on the engine stand-in. It loads scene 0, then reads a
 // player's input as commands, one a line: scene N, click X Y (fractions of the screen from the top left),
-// tilt X, touch, wait S, enter NAME, exit NAME, show.
+// tilt X, touch, wait S, enter NAME, exit NAME, show, show NAME.
 using System;
 using System.Globalization;
 using System.Linq;
@@ -25,7 +25,7 @@ for (string line; (line = Console.ReadLine()) != null;)
 			case "wait": Host.Wait(float.Parse(word[1])); break;
 			case "enter": Host.Enter(string.Join(' ', word.Skip(1))); break;
 			case "exit": Host.Exit(string.Join(' ', word.Skip(1))); break;
-			case "show": Show(); break;
+			case "show": if (word.Length > 1) ShowObject(string.Join(' ', word.Skip(1))); else Show(); break;
 			default: throw new FormatException("unknown command");
 		}
 	}
@@ -44,4 +44,12 @@ static void Show()
 	GameObject player = GameObject.Find("Player");
 	if (player)
 		Console.WriteLine($"  player at {player.transform.position}");
+}
+
+static void ShowObject(string name)
+{
+	GameObject thing = GameObject.Find(name);
+	if (thing == null)
+		throw new ArgumentException($"no object {name} in this scene");
+	Console.WriteLine($"  {thing.name} at {thing.transform.position} turned {thing.transform.eulerAngles}");
 }
