@@ -143,7 +143,7 @@ public class Movement : MonoBehaviour
 			{
 				UnityEngine.SceneManagement.SceneManager.LoadScene("Awesome");
 				PlayerPrefs.SetInt("Coin", GameManager.coins);
-				PlayerPrefs.SetInt("Lvl2", 1);
+				SaveLvlComplete();
 			}
 		}
 		// A zone's speed, jump and turn values persist until another tagged zone is entered. Slow

@@ -80,12 +80,12 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void Lvl2completeSavesLvl2AndRespawnSavesCoin()
+	public void Lvl2completeSavesLevelAndRespawnSavesCoin()
 	{
 		Start(12);
 		Host.Enter("lvl2complete");
 		Host.Wait(2.1f);
-		Assert.Equal((4, 1), (Host.scene, PlayerPrefs.GetInt("Lvl2")));
+		Assert.Equal((4, 1), (Host.scene, PlayerPrefs.GetInt("Lvl12")));
 		Start(12);
 		Host.Enter("StarCoin");
 		Host.Enter("Respawn");
