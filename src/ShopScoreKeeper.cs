@@ -144,14 +144,14 @@ public class ShopScoreKeeper : MonoBehaviour
             StartCoroutine(SlowCount(bankTransferSpd));
             // Clamped at 9999 so the four-digit display cannot overflow; coins beyond it are
             // dropped.
-            if(newTotal >= 9999) newTotal = 9999;
+            if(newTotal + 5 >= 9999) newTotal = 9999;
             else newTotal += 5;
 
         }
         
-        // Saves only after a reward was counted in and the total actually changed; timerOn false
-        // brings the menu button back.
-        if(currentScore == score &&  newTotal != total && coinSave)
+        // Saves once a reward was counted in, even when the cap left the total unchanged; timerOn
+        // false brings the menu button back.
+        if(currentScore == score && coinSave)
         {
             coinSave = false;
             timerOn = false;

@@ -22,6 +22,20 @@ public class ShopTests
 	}
 
 	[Fact]
+	public void AdRewardStopsAtTheCapAndMenuButtonComesBack()
+	{
+		foreach (int saved in new[] { 9776, 9999 })
+		{
+			Play.Open(23, ("TotalCoins", saved), ("LvlToLoad", 23));
+			Host.Frame();
+			Play.Press("adButton");
+			Host.Wait(4.5f);
+			Assert.Equal(9999, PlayerPrefs.GetInt("TotalCoins"));
+			Assert.Contains("menuButton", Play.Drawn());
+		}
+	}
+
+	[Fact]
 	public void AdWaitGoesOnOutsideTheShop()
 	{
 		Play.Open(23);
