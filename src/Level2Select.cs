@@ -106,11 +106,10 @@ public class Level2Select : MonoBehaviour
 	bool lvl2complete, lvl2Bcomplete, lvl2Ccomplete,lvl2Dcomplete, lvl2Ecomplete, lvl2Fcomplete;
 	
 	/// <summary>
-	/// Runs when the object is created, before OnGUI ever reads the offsets. The digit columns step
-	/// left 0.03 of screen width each from the initializer value of bankScoreLocX: 0.9, then 0.87,
-	/// 0.84 and 0.81.
+	/// Runs before OnGUI ever reads the offsets. The digit columns step left 0.03 of screen width
+	/// each from bankScoreLocX as the Inspector set it: 0.9 gives 0.87, 0.84 and 0.81.
 	/// </summary>
-	public Level2Select()
+	void Start()
 	{
 		bankTensScoreLocX = bankScoreLocX - 0.03f;
 		bankHunsScoreLocX = bankTensScoreLocX - 0.03f;

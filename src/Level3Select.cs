@@ -104,10 +104,10 @@ public class Level3Select : MonoBehaviour
 	bool lvl3complete, lvl3Bcomplete, lvl3Ccomplete, lvl3Dcomplete, lvl3Ecomplete, lvl3Fcomplete;
 	
 	/// <summary>
-	/// The digit columns sit at 0.9, 0.87, 0.84 and 0.81 of screen width, taken from the
-	/// initializer value of bankScoreLocX.
+	/// The digit columns step left 0.03 of screen width each from bankScoreLocX as the Inspector
+	/// set it: 0.9 gives 0.87, 0.84 and 0.81.
 	/// </summary>
-	public Level3Select()
+	void Start()
 	{
 		bankTensScoreLocX = bankScoreLocX - 0.03f;
 		bankHunsScoreLocX = bankTensScoreLocX - 0.03f;

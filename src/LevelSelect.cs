@@ -99,10 +99,10 @@ public class LevelSelect : MonoBehaviour {
 	private bool lvl1Ecomplete;
 	private bool lvl1Fcomplete;
 
-	public LevelSelect()
+	void Start()
 	{
-		// Digit slots sit 0.03 of screen width apart, right to left from bankScoreLocX; values
-		// changed in the Inspector after construction are not picked up here.
+		// Digit slots sit 0.03 of screen width apart, right to left from bankScoreLocX as the
+		// Inspector set it.
 		bankTensScoreLocX = bankScoreLocX - 0.03f;
 		bankHunsScoreLocX = bankTensScoreLocX - 0.03f;
 		bankThousScoreLocX = bankHunsScoreLocX - 0.03f;

@@ -72,10 +72,10 @@ public class MainMenuGui : MonoBehaviour
 
 	public Texture2D bankTexture;
 
-	public MainMenuGui()
+	public virtual void Start()
 	{
-		// Runs before Unity applies inspector values, so these offsets always use the default
-		// bankScoreLocX: 0.9 gives 0.87, 0.84 and 0.81.
+		// Runs after Unity applies inspector values, so these offsets follow bankScoreLocX: 0.9
+		// gives 0.87, 0.84 and 0.81.
 		bankTensScoreLocX = bankScoreLocX - 0.03f;
 		bankHunsScoreLocX = bankTensScoreLocX - 0.03f;
 		bankThousScoreLocX = bankHunsScoreLocX - 0.03f;
