@@ -203,12 +203,10 @@ public class Level2Select : MonoBehaviour
 		// textures for 0 to 9. For 1234: units 4, tens (34-4)/10 = 3, huns (234-3-4)/100 = 2 by
 		// integer division, thous (1234-2-3-4)/1000 = 1. Only the last four digits of a larger
 		// total are shown.
-		int tempC = total;
-				
-		int units =  tempC % 10;
-		int tens = ((tempC % 100) - units)/10;
-		int huns = ((tempC % 1000)-tens - units)/100;
-		int thous = ((tempC % 10000)-huns-tens - units)/1000;	
+		int units =  total % 10;
+		int tens = ((total % 100) - units)/10;
+		int huns = ((total % 1000)-tens - units)/100;
+		int thous = ((total % 10000)-huns-tens - units)/1000;	
 				
 		GUI.DrawTexture(new Rect(Screen.width * bankScoreLocX, Screen.height * bankScoreLocY, Screen.width * bankScoreSizeX, Screen.height * bankScoreSizeY), bank[units]);
 		// Leading zeros are hidden. A digit is drawn when it or any higher digit is nonzero, so

@@ -196,12 +196,10 @@ public class Level3Select : MonoBehaviour
 				
 		// For 1234 this gives digits 1, 2, 3 and 4, each indexing bank, which holds the textures
 		// for 0 to 9. Only the last four digits are shown.
-		int tempC = total;
-				
-		int units =  tempC % 10;
-		int tens = ((tempC % 100) - units)/10;
-		int huns = ((tempC % 1000)-tens - units)/100;
-		int thous = ((tempC % 10000)-huns-tens - units)/1000;	
+		int units =  total % 10;
+		int tens = ((total % 100) - units)/10;
+		int huns = ((total % 1000)-tens - units)/100;
+		int thous = ((total % 10000)-huns-tens - units)/1000;	
 				
 		GUI.DrawTexture(new Rect(Screen.width * bankScoreLocX, Screen.height * bankScoreLocY, Screen.width * bankScoreSizeX, Screen.height * bankScoreSizeY), bank[units]);
 		// Leading zeros are hidden, while inner zeros such as the 0 in 105 are still drawn.

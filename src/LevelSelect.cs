@@ -190,26 +190,25 @@ public class LevelSelect : MonoBehaviour {
 		//bank
 		GUI.DrawTexture(new Rect(Screen.width * bankImageLocX,Screen.height * bankImageLocY,Screen.width * bankImageSizeX,Screen.height * bankImageSizeY),bankTexture);
 		
-		// Digits of total, e.g. 1234 gives t0=1, t1=2, t2=3, t3=4; values of 10000 or more lose
-		// their leading digits here.
-		int copy = total;
-		int t3 = copy % 10;
-		int t2 = (((copy % 100) - t3) / 10);
-		int t1 = (((copy % 1000) - t2 - t3) / 100);
-		int t0 = (((copy % 10000) - t1 - t2 - t3) / 1000);
+		// Digits of total, e.g. 1234 gives thous=1, huns=2, tens=3, units=4; values of 10000 or more
+		// lose their leading digits here.
+		int units = total % 10;
+		int tens = (((total % 100) - units) / 10);
+		int huns = (((total % 1000) - tens - units) / 100);
+		int thous = (((total % 10000) - huns - tens - units) / 1000);
 		
 		// bank must hold a texture for each digit 0 to 9, since each digit indexes it directly.
-		GUI.DrawTexture (new Rect(Screen.width * bankScoreLocX,Screen.height * bankScoreLocY,Screen.width * bankScoreSizeX,Screen.height * bankScoreSizeY),bank[t3]);
+		GUI.DrawTexture (new Rect(Screen.width * bankScoreLocX,Screen.height * bankScoreLocY,Screen.width * bankScoreSizeX,Screen.height * bankScoreSizeY),bank[units]);
 		
 		// Leading zero digits are hidden, so 75 shows as two digits and 5 as one.
-		if(t2 >= 1 || t1 >= 1 || t0 >= 1)
-			GUI.DrawTexture (new Rect(Screen.width * bankTensScoreLocX,Screen.height * bankScoreLocY,Screen.width * bankScoreSizeX,Screen.height * bankScoreSizeY),bank[t2]);
+		if(tens >= 1 || huns >= 1 || thous >= 1)
+			GUI.DrawTexture (new Rect(Screen.width * bankTensScoreLocX,Screen.height * bankScoreLocY,Screen.width * bankScoreSizeX,Screen.height * bankScoreSizeY),bank[tens]);
 		
-		if(t1 >= 1 || t0 >= 1)
-			GUI.DrawTexture (new Rect(Screen.width * bankHunsScoreLocX,Screen.height * bankScoreLocY,Screen.width * bankScoreSizeX,Screen.height * bankScoreSizeY),bank[t1]);
+		if(huns >= 1 || thous >= 1)
+			GUI.DrawTexture (new Rect(Screen.width * bankHunsScoreLocX,Screen.height * bankScoreLocY,Screen.width * bankScoreSizeX,Screen.height * bankScoreSizeY),bank[huns]);
 			
-		if(t0 >= 1)	
-			GUI.DrawTexture(new Rect(Screen.width * bankThousScoreLocX,Screen.height * bankScoreLocY,Screen.width * bankScoreSizeX,Screen.height * bankScoreSizeY),bank[t0]);		
+		if(thous >= 1)	
+			GUI.DrawTexture(new Rect(Screen.width * bankThousScoreLocX,Screen.height * bankScoreLocY,Screen.width * bankScoreSizeX,Screen.height * bankScoreSizeY),bank[thous]);		
 	}
 	
 	void Awake ()
