@@ -64,16 +64,13 @@ public class ShopScoreKeeper : MonoBehaviour
 
         
         
-        // Despite their names, thousSpot holds the ones digit and onesSpot the thousands digit.
-        // For 1234: thousSpot 4, hunsSpot 3, tensSpot 2, onesSpot 1.
-        int newScore = newTotal;
-        
-        int thousSpot = (int)(newScore%10);
-        int hunsSpot = (int)((newScore%100-thousSpot)/10);
-        int tensSpot = (int)((newScore%1000-hunsSpot-thousSpot)/100);
+        // For 1234: onesSpot 4, tensSpot 3, hunsSpot 2, thousSpot 1.
+        int onesSpot = newTotal%10;
+        int tensSpot = (newTotal%100-onesSpot)/10;
+        int hunsSpot = (newTotal%1000-tensSpot-onesSpot)/100;
         // Only four digits are shown; Update caps newTotal at 9999, and a negative total would
         // give a negative index into bankNumbers.
-        int onesSpot = (int)((newScore%10000-tensSpot-hunsSpot-thousSpot)/1000);
+        int thousSpot = (newTotal%10000-hunsSpot-tensSpot-onesSpot)/1000;
         
         
         // Digit positions are rebuilt from bankLocX each frame, 0.03 screen widths apart, so
@@ -84,12 +81,12 @@ public class ShopScoreKeeper : MonoBehaviour
         
 
 
-        GUI.DrawTexture(new Rect(Screen.width * bankLocX ,Screen.height * bankLocY, Screen.width * bankSizeX, Screen.height * bankSizeY), bankNumbers[thousSpot]);
+        GUI.DrawTexture(new Rect(Screen.width * bankLocX ,Screen.height * bankLocY, Screen.width * bankSizeX, Screen.height * bankSizeY), bankNumbers[onesSpot]);
         // A higher digit is drawn only if it or any digit above it is nonzero, which hides leading
         // zeros while keeping inner ones (105 shows as 105, not 15).
-        if(hunsSpot >= 1 || tensSpot >= 1 || onesSpot >= 1) GUI.DrawTexture(new Rect(Screen.width * bankTensLocX ,Screen.height * bankLocY, Screen.width * bankSizeX, Screen.height * bankSizeY), bankNumbers[hunsSpot]);
-        if(tensSpot >= 1 || onesSpot >= 1) GUI.DrawTexture(new Rect(Screen.width * bankHunsLocX ,Screen.height * bankLocY, Screen.width * bankSizeX, Screen.height * bankSizeY), bankNumbers[tensSpot]);
-        if(onesSpot >= 1) GUI.DrawTexture(new Rect(Screen.width * bankThousLocX ,Screen.height * bankLocY, Screen.width * bankSizeX, Screen.height * bankSizeY), bankNumbers[onesSpot]);
+        if(tensSpot >= 1 || hunsSpot >= 1 || thousSpot >= 1) GUI.DrawTexture(new Rect(Screen.width * bankTensLocX ,Screen.height * bankLocY, Screen.width * bankSizeX, Screen.height * bankSizeY), bankNumbers[tensSpot]);
+        if(hunsSpot >= 1 || thousSpot >= 1) GUI.DrawTexture(new Rect(Screen.width * bankHunsLocX ,Screen.height * bankLocY, Screen.width * bankSizeX, Screen.height * bankSizeY), bankNumbers[hunsSpot]);
+        if(thousSpot >= 1) GUI.DrawTexture(new Rect(Screen.width * bankThousLocX ,Screen.height * bankLocY, Screen.width * bankSizeX, Screen.height * bankSizeY), bankNumbers[thousSpot]);
         
         
         
@@ -118,10 +115,6 @@ public class ShopScoreKeeper : MonoBehaviour
         // Clears the per-run coin count every frame while the shop is open.
         PlayerPrefs.SetInt("Coin", 0);
 
-        AdManager AdScript = GetComponent(typeof(AdManager)) as AdManager;
-	
-        
-        
         // Takes the ad reward once and clears the flag so it is not granted again the next frame.
         if(AdManager.adFinished == true)
         {
@@ -155,7 +148,7 @@ public class ShopScoreKeeper : MonoBehaviour
         {
             coinSave = false;
             timerOn = false;
-            PlayerPrefs.SetInt("TotalCoins", (int)newTotal);
+            PlayerPrefs.SetInt("TotalCoins", newTotal);
         }
     }
 	
