@@ -83,13 +83,13 @@ public class MainMenuGui : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		if (GUI.Button(new Rect((float)Screen.width * shopButtonLocX, (float)Screen.height * shopButtonLocY, (float)Screen.width * shopButtonSizeX, (float)Screen.height * shopButtonSizeY), shopButton))
+		if (GUI.Button(new Rect(Screen.width * shopButtonLocX, Screen.height * shopButtonLocY, Screen.width * shopButtonSizeX, Screen.height * shopButtonSizeY), shopButton))
 		{
 			PlayerPrefs.SetInt("LvlToLoad", 23);
 			AudioSource.PlayClipAtPoint(buttonClip, Camera.main.transform.position, 0.7f);
 			UnityEngine.SceneManagement.SceneManager.LoadScene("Shop");
 		}
-		if (GUI.Button(new Rect((float)Screen.width * Button1PosX, (float)Screen.height * ButtonPosY, (float)Screen.width * ButtonX, (float)Screen.height * ButtonY), buttonTexture1))
+		if (GUI.Button(new Rect(Screen.width * Button1PosX, Screen.height * ButtonPosY, Screen.width * ButtonX, Screen.height * ButtonY), buttonTexture1))
 		{
 			AudioSource.PlayClipAtPoint(buttonClip, Camera.main.transform.position, 0.7f);
 			UnityEngine.SceneManagement.SceneManager.LoadScene(1);
@@ -98,23 +98,23 @@ public class MainMenuGui : MonoBehaviour
 		// nothing.
 		if (!GameManager.lvl1complete)
 		{
-			GUI.Button(new Rect((float)Screen.width * Button2PosX, (float)Screen.height * ButtonPosY, (float)Screen.width * ButtonX, (float)Screen.height * ButtonY), buttonTexture2lock);
+			GUI.Button(new Rect(Screen.width * Button2PosX, Screen.height * ButtonPosY, Screen.width * ButtonX, Screen.height * ButtonY), buttonTexture2lock);
 		}
-		else if (GameManager.lvl1complete && GUI.Button(new Rect((float)Screen.width * Button2PosX, (float)Screen.height * ButtonPosY, (float)Screen.width * ButtonX, (float)Screen.height * ButtonY), buttonTexture2))
+		else if (GameManager.lvl1complete && GUI.Button(new Rect(Screen.width * Button2PosX, Screen.height * ButtonPosY, Screen.width * ButtonX, Screen.height * ButtonY), buttonTexture2))
 		{
 			AudioSource.PlayClipAtPoint(buttonClip, Camera.main.transform.position, 0.7f);
 			UnityEngine.SceneManagement.SceneManager.LoadScene(2);
 		}
 		if (!GameManager.lvl2complete)
 		{
-			GUI.Button(new Rect((float)Screen.width * Button3PosX, (float)Screen.height * ButtonPosY, (float)Screen.width * ButtonX, (float)Screen.height * ButtonY), buttonTexture3lock);
+			GUI.Button(new Rect(Screen.width * Button3PosX, Screen.height * ButtonPosY, Screen.width * ButtonX, Screen.height * ButtonY), buttonTexture3lock);
 		}
-		else if (GameManager.lvl2complete && GUI.Button(new Rect((float)Screen.width * Button3PosX, (float)Screen.height * ButtonPosY, (float)Screen.width * ButtonX, (float)Screen.height * ButtonY), buttonTexture3))
+		else if (GameManager.lvl2complete && GUI.Button(new Rect(Screen.width * Button3PosX, Screen.height * ButtonPosY, Screen.width * ButtonX, Screen.height * ButtonY), buttonTexture3))
 		{
 			AudioSource.PlayClipAtPoint(buttonClip, Camera.main.transform.position, 0.7f);
 			UnityEngine.SceneManagement.SceneManager.LoadScene(3);
 		}
-		GUI.DrawTexture(new Rect((float)Screen.width * bankImageLocX, (float)Screen.height * bankImageLocY, (float)Screen.width * bankImageSizeX, (float)Screen.height * bankImageSizeY), bankTexture);
+		GUI.DrawTexture(new Rect(Screen.width * bankImageLocX, Screen.height * bankImageLocY, Screen.width * bankImageSizeX, Screen.height * bankImageSizeY), bankTexture);
 		// Splits the balance into digits with integer division, e.g. 1234 gives 4, 3, 2, 1. bank
 		// needs ten textures indexed by digit. Only the lowest four digits are shown, and a
 		// negative total gives a negative index.
@@ -123,20 +123,20 @@ public class MainMenuGui : MonoBehaviour
 		int tens = (total % 100 - ones) / 10;
 		int hundreds = (total % 1000 - tens - ones) / 100;
 		int thousands = (total % 10000 - hundreds - tens - ones) / 1000;
-		GUI.DrawTexture(new Rect((float)Screen.width * bankScoreLocX, (float)Screen.height * bankScoreLocY, (float)Screen.width * bankScoreSizeX, (float)Screen.height * bankScoreSizeY), bank[ones]);
+		GUI.DrawTexture(new Rect(Screen.width * bankScoreLocX, Screen.height * bankScoreLocY, Screen.width * bankScoreSizeX, Screen.height * bankScoreSizeY), bank[ones]);
 		// Leading zeros are hidden. A digit is drawn if it or any higher digit is non-zero, so 205
 		// draws 2, 0 and 5.
 		if (tens >= 1 || hundreds >= 1 || thousands >= 1)
 		{
-			GUI.DrawTexture(new Rect((float)Screen.width * bankTensScoreLocX, (float)Screen.height * bankScoreLocY, (float)Screen.width * bankScoreSizeX, (float)Screen.height * bankScoreSizeY), bank[tens]);
+			GUI.DrawTexture(new Rect(Screen.width * bankTensScoreLocX, Screen.height * bankScoreLocY, Screen.width * bankScoreSizeX, Screen.height * bankScoreSizeY), bank[tens]);
 		}
 		if (hundreds >= 1 || thousands >= 1)
 		{
-			GUI.DrawTexture(new Rect((float)Screen.width * bankHunsScoreLocX, (float)Screen.height * bankScoreLocY, (float)Screen.width * bankScoreSizeX, (float)Screen.height * bankScoreSizeY), bank[hundreds]);
+			GUI.DrawTexture(new Rect(Screen.width * bankHunsScoreLocX, Screen.height * bankScoreLocY, Screen.width * bankScoreSizeX, Screen.height * bankScoreSizeY), bank[hundreds]);
 		}
 		if (thousands >= 1)
 		{
-			GUI.DrawTexture(new Rect((float)Screen.width * bankThousScoreLocX, (float)Screen.height * bankScoreLocY, (float)Screen.width * bankScoreSizeX, (float)Screen.height * bankScoreSizeY), bank[thousands]);
+			GUI.DrawTexture(new Rect(Screen.width * bankThousScoreLocX, Screen.height * bankScoreLocY, Screen.width * bankScoreSizeX, Screen.height * bankScoreSizeY), bank[thousands]);
 		}
 	}
 

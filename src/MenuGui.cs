@@ -43,7 +43,7 @@ public class MenuGui : MonoBehaviour
 	{
 		if (loadedLevel != 0 && loadedLevel != 4)
 		{
-			if (GUI.Button(new Rect((float)Screen.width * locationX, (float)Screen.height * locationY, (float)Screen.width * sizeX, (float)Screen.height * sizeY), menuButton))
+			if (GUI.Button(new Rect(Screen.width * locationX, Screen.height * locationY, Screen.width * sizeX, Screen.height * sizeY), menuButton))
 			{
 				// LoadScene takes effect later in the frame, so the sound and the two saves below
 				// still run.
@@ -75,14 +75,14 @@ public class MenuGui : MonoBehaviour
 			{
 				hunsNumberLocationX = numberLocationX - 0.21f;
 			}
-			GUI.DrawTexture(new Rect((float)Screen.width * numberLocationX, (float)Screen.height * numberLocationY, (float)Screen.width * numberSizeX, (float)Screen.height * numberSizeY), stars[ones]);
+			GUI.DrawTexture(new Rect(Screen.width * numberLocationX, Screen.height * numberLocationY, Screen.width * numberSizeX, Screen.height * numberSizeY), stars[ones]);
 			if (tens >= 1 || hundreds >= 1)
 			{
-				GUI.DrawTexture(new Rect((float)Screen.width * tensNumberLocationX, (float)Screen.height * numberLocationY, (float)Screen.width * numberSizeX, (float)Screen.height * numberSizeY), stars[tens]);
+				GUI.DrawTexture(new Rect(Screen.width * tensNumberLocationX, Screen.height * numberLocationY, Screen.width * numberSizeX, Screen.height * numberSizeY), stars[tens]);
 			}
 			if (hundreds >= 1)
 			{
-				GUI.DrawTexture(new Rect((float)Screen.width * hunsNumberLocationX, (float)Screen.height * numberLocationY, (float)Screen.width * numberSizeX, (float)Screen.height * numberSizeY), stars[hundreds]);
+				GUI.DrawTexture(new Rect(Screen.width * hunsNumberLocationX, Screen.height * numberLocationY, Screen.width * numberSizeX, Screen.height * numberSizeY), stars[hundreds]);
 			}
 		}
 	}

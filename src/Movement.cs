@@ -181,12 +181,12 @@ public class Movement : MonoBehaviour
 
 	public virtual void Move()
 	{
-		CharacterController characterController = (CharacterController)GetComponent(typeof(CharacterController));
+		CharacterController characterController = GetComponent<CharacterController>();
 		Vector3 result = Vector3.zero;
 		// Only sideways tilt is used. Normalizing a single-axis vector clamps it to ±1, e.g. 1.4
 		// becomes 1.
 		result.x = Input.acceleration.x;
-		if (!(result.sqrMagnitude <= 1f))
+		if (result.sqrMagnitude > 1f)
 		{
 			result.Normalize();
 		}

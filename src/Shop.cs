@@ -70,29 +70,29 @@ public class Shop : MonoBehaviour
 
 	public virtual void Awake()
 	{
-		adTimer = (AdTimer)GameObject.Find("AdTimer").GetComponent(typeof(AdTimer));
+		adTimer = GameObject.Find("AdTimer").GetComponent<AdTimer>();
 	}
 
 	public virtual void OnGUI()
 	{
-		AdManager adManager = (AdManager)GetComponent(typeof(AdManager));
+		AdManager adManager = GetComponent<AdManager>();
 		// E.g. a timer of 125.7 gives 2 minutes and 5 seconds, shown as "2:05".
 		minutes = Mathf.FloorToInt(timer / 60f);
-		seconds = Mathf.FloorToInt(timer - (float)(minutes * 60));
+		seconds = Mathf.FloorToInt(timer - minutes * 60);
 		niceTime = $"{minutes:0}:{seconds:00}";
 		// The countdown label is hidden once the timer reaches zero.
-		if (!(timer <= 0f))
+		if (timer > 0f)
 		{
 			// Font size follows screen height: 0.1 of 1080 pixels gives 108.
-			style.fontSize = (int)((float)Screen.height * styleFontSize);
-			GUI.Label(new Rect((float)Screen.width * timerX, (float)Screen.height * timerY, (float)Screen.width * timerXWidth, (float)Screen.height * timerYHieght), niceTime, style);
+			style.fontSize = (int)(Screen.height * styleFontSize);
+			GUI.Label(new Rect(Screen.width * timerX, Screen.height * timerY, Screen.width * timerXWidth, Screen.height * timerYHieght), niceTime, style);
 		}
-		GUI.DrawTexture(new Rect((float)Screen.width * LevelLocX, (float)Screen.height * LevelLocY, (float)Screen.width * LevelSizeX, (float)Screen.height * LevelSizeY), LevelTexture);
+		GUI.DrawTexture(new Rect(Screen.width * LevelLocX, Screen.height * LevelLocY, Screen.width * LevelSizeX, Screen.height * LevelSizeY), LevelTexture);
 		if (!adReady)
 		{
-			GUI.Button(new Rect((float)Screen.width * adButtonPosX, (float)Screen.height * adButtonPosY, (float)Screen.width * ButtonX, (float)Screen.height * ButtonY), adButtonlock, style2);
+			GUI.Button(new Rect(Screen.width * adButtonPosX, Screen.height * adButtonPosY, Screen.width * ButtonX, Screen.height * ButtonY), adButtonlock, style2);
 		}
-		else if (adReady && GUI.Button(new Rect((float)Screen.width * adButtonPosX, (float)Screen.height * adButtonPosY, (float)Screen.width * ButtonX, (float)Screen.height * ButtonY), adButton, style2))
+		else if (adReady && GUI.Button(new Rect(Screen.width * adButtonPosX, Screen.height * adButtonPosY, Screen.width * ButtonX, Screen.height * ButtonY), adButton, style2))
 		{
 			AudioSource.PlayClipAtPoint(buttonClip, Camera.main.transform.position, 0.7f);
 			// Update overwrites adReady every frame from AdTimer and AdManager.adInitialized, so
@@ -108,8 +108,8 @@ public class Shop : MonoBehaviour
 	{
 		// The AdTimer object is looked up by name every frame. Its timeTillReady drives the
 		// countdown.
-		timer = ((AdTimer)GameObject.Find("AdTimer").GetComponent(typeof(AdTimer))).timeTillReady;
-		if (((AdTimer)GameObject.Find("AdTimer").GetComponent(typeof(AdTimer))).adReady && AdManager.adInitialized)
+		timer = GameObject.Find("AdTimer").GetComponent<AdTimer>().timeTillReady;
+		if (GameObject.Find("AdTimer").GetComponent<AdTimer>().adReady && AdManager.adInitialized)
 		{
 			adReady = true;
 		}

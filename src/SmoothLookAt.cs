@@ -14,7 +14,7 @@ public class SmoothLookAt : MonoBehaviour
 
         // Tilt beyond ±0.05 turns the camera toward right or left; inside that dead zone it eases
         // back to center.
-        if (!(Input.acceleration.x < 0.05f) && Movement.startGame)
+        if (Input.acceleration.x >= 0.05f && Movement.startGame)
         {
             target = right;
             if (target)
@@ -26,7 +26,7 @@ public class SmoothLookAt : MonoBehaviour
 
        
         
-        else if (!(Input.acceleration.x > -0.05f) && Movement.startGame)
+        else if (Input.acceleration.x <= -0.05f && Movement.startGame)
         {
             target = left;
             if (target) 
