@@ -19,8 +19,8 @@ public class SmoothLookAt : MonoBehaviour
             target = right;
             if (target)
             {
-                Quaternion rotation1st = Quaternion.LookRotation(target.position - transform.position);
-                transform.rotation = Quaternion.Slerp(transform.rotation, rotation1st, Time.deltaTime * damping);	
+                Quaternion rotationRight = Quaternion.LookRotation(target.position - transform.position);
+                transform.rotation = Quaternion.Slerp(transform.rotation, rotationRight, Time.deltaTime * damping);	
             }
         }
 
@@ -31,8 +31,8 @@ public class SmoothLookAt : MonoBehaviour
             target = left;
             if (target) 
             {
-                Quaternion rotation2nd = Quaternion.LookRotation(target.position - transform.position);
-                transform.rotation = Quaternion.Slerp(transform.rotation, rotation2nd, Time.deltaTime * damping);	
+                Quaternion rotationLeft = Quaternion.LookRotation(target.position - transform.position);
+                transform.rotation = Quaternion.Slerp(transform.rotation, rotationLeft, Time.deltaTime * damping);	
             }
         }
         else
