@@ -118,11 +118,10 @@ public class MainMenuGui : MonoBehaviour
 		// Splits the balance into digits with integer division, e.g. 1234 gives 4, 3, 2, 1. bank
 		// needs ten textures indexed by digit. Only the lowest four digits are shown, and a
 		// negative total gives a negative index.
-		int total = newTotal;
-		int ones = total % 10;
-		int tens = (total % 100 - ones) / 10;
-		int hundreds = (total % 1000 - tens - ones) / 100;
-		int thousands = (total % 10000 - hundreds - tens - ones) / 1000;
+		int ones = newTotal % 10;
+		int tens = (newTotal % 100 - ones) / 10;
+		int hundreds = (newTotal % 1000 - tens - ones) / 100;
+		int thousands = (newTotal % 10000 - hundreds - tens - ones) / 1000;
 		GUI.DrawTexture(new Rect(Screen.width * bankScoreLocX, Screen.height * bankScoreLocY, Screen.width * bankScoreSizeX, Screen.height * bankScoreSizeY), bank[ones]);
 		// Leading zeros are hidden. A digit is drawn if it or any higher digit is non-zero, so 205
 		// draws 2, 0 and 5.

@@ -46,9 +46,8 @@ public class SmoothFollow : MonoBehaviour
         
         // Set the height of the camera
         Vector3 cameraPosition = transform.position;
-        float newHeight = currentHeight;
         // Height is damped separately from the yaw so vertical moves of the target lag smoothly.
-        cameraPosition.y = newHeight;
+        cameraPosition.y = currentHeight;
         transform.position = cameraPosition;
         // Always look at the target
         transform.LookAt(target);

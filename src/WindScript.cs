@@ -9,7 +9,7 @@ public class WindScript : MonoBehaviour
         if(windPrefab && other.gameObject.tag == "Player")
         {
             // Spawns a wind prefab every time the player enters, so repeat entries stack copies.
-            Transform Wind = Instantiate(windPrefab,transform.position,transform.rotation) as Transform;
+            Instantiate(windPrefab,transform.position,transform.rotation);
         }
     }
 }
